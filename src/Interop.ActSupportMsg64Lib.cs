@@ -5,6 +5,26 @@ using System.Runtime.InteropServices.ComTypes;
 
 namespace ActSupportMsg64Lib
 {
+    [ComImport]
+    [Guid("05FFDC02-F6A0-4DBE-A3E3-CB23001FE785")]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface _IActSupportMsg64Events
+    {
+    }
+
+    [ComEventInterface(typeof(_IActSupportMsg64Events), typeof(_IActSupportMsg64Events_EventProvider))]
+    [ComVisible(false)]
+    public interface _IActSupportMsg64Events_Event
+    {
+    }
+
+    [ComImport]
+    [Guid("2B77E97C-7E62-41F4-AA82-04FB1B2A08AC")]
+    [CoClass(typeof(ActSupportMsg64Class))]
+    public interface ActSupportMsg64 : IActSupportMsg64, _IActSupportMsg64Events_Event
+    {
+    }
+
     [ClassInterface(ClassInterfaceType.None)]
     [TypeLibType(TypeLibTypeFlags.FHidden)]
     public sealed class _IActSupportMsg64Events_SinkHelper : _IActSupportMsg64Events
@@ -63,6 +83,21 @@ namespace ActSupportMsg64Lib
             // Throws InvalidCastException if the object exposes no connection points. The lookup
             // itself waits until Init runs.
             this.m_ConnectionPointContainer = (IConnectionPointContainer)RCWObject;
+        }
+
+        public void Finalize()
+        {
+            lock (this)
+            {
+                if (this.m_ConnectionPoint != null)
+                {
+                    foreach (_IActSupportMsg64Events_SinkHelper sinkHelper in this.m_aEventSinkHelpers)
+                    {
+                        this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                    }
+                    Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                }
+            }
         }
 
         public void Dispose()
