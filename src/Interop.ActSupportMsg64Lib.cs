@@ -85,7 +85,12 @@ namespace ActSupportMsg64Lib
             this.m_ConnectionPointContainer = (IConnectionPointContainer)RCWObject;
         }
 
-        public void Finalize()
+        ~_IActSupportMsg64Events_EventProvider()
+        {
+            this.Cleanup();
+        }
+
+        private void Cleanup()
         {
             lock (this)
             {
@@ -102,7 +107,7 @@ namespace ActSupportMsg64Lib
 
         public void Dispose()
         {
-            this.Finalize();
+            this.Cleanup();
             // Cleanup already ran, so the finalizer must not repeat it.
             GC.SuppressFinalize(this);
         }
