@@ -55,7 +55,7 @@ namespace ActSupportMsg64Lib
             {
                 2,
                 220,
-                byte.MaxValue,
+                255,
                 5,
                 160,
                 246,
@@ -73,7 +73,7 @@ namespace ActSupportMsg64Lib
             // The interface ID is passed by ref because the COM signature needs it. A failing
             // lookup throws, leaving m_ConnectionPoint and the sink list unset.
             this.m_ConnectionPointContainer.FindConnectionPoint(ref riid, out connectionPoint);
-            this.m_ConnectionPoint = (IConnectionPoint)connectionPoint;
+            this.m_ConnectionPoint = connectionPoint;
             // The sink list is created only after a connection point is found.
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
