@@ -40,7 +40,7 @@ namespace ActSupportMsg64Lib
         public int m_dwCookie;
     }
 
-    internal sealed partial class _IActSupportMsg64Events_EventProvider : _IActSupportMsg64Events_Event, IDisposable
+    internal sealed class _IActSupportMsg64Events_EventProvider : _IActSupportMsg64Events_Event, IDisposable
     {
         private IConnectionPointContainer m_ConnectionPointContainer;
 
